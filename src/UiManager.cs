@@ -188,7 +188,7 @@ public class UiManager : MonoBehaviour
 		// Once a replay, next or Save Me button clears the flag, the IAS advert is changed every
 		// frame until FncIasAdvertChanged(true) is called.
 		if(!isIasAdvertChanged)
-			pnlMissionComplete.GetComponentInChildren<IAS_Handler>().FncChangeIasAdvert();
+			pnlMissionComplete.GetComponentInChildren<IAS_Handler>(true).FncChangeIasAdvert();
 	}
 
 	void EnableAllChildObjects()
