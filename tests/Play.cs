@@ -18,4 +18,13 @@ static class Play
 		Engine.LoadScene(scene);
 		Engine.Frame(0);
 	}
+
+	/// <summary>Kills the enemy in front and the one behind, then waits out the pass delay.</summary>
+	public static string Pass()
+	{
+		Host.Run("click Btn_Fire");
+		Host.Run("click Btn_Rotate");
+		Host.Run("click Btn_Fire");
+		return Host.Run("wait 2.5");
+	}
 }
