@@ -68,7 +68,9 @@ public static class Host
 		}
 		GameObject missionComplete=Ui("Pnl_MissionComplete", ui);
 		Ui("Txt_MissionComplete", missionComplete, typeof(Text));
-		Buttons(Ui("Img_Banner", Ui("Pnl_Banner", missionComplete), typeof(Image)).transform.parent.gameObject, "Btn_SaveMe");
+		GameObject banner=Ui("Pnl_Banner", missionComplete);
+		Ui("Img_Banner", banner, typeof(Image));
+		Buttons(banner, "Btn_SaveMe");
 		Ui("Pnl_ButtonsPass", missionComplete);
 		Ui("Pnl_ButtonsFail", missionComplete);
 		Buttons(missionComplete, "Btn_NextLevel", "Btn_ReplayLevel", "Btn_ScMainMenu");
