@@ -441,7 +441,7 @@ public class UiManager : MonoBehaviour
 			{
 				txtTime.text = "00:0"+(int)totalMissionTime;
 				txtTime.color = new Color(255, 0, 0, 255);
-				txtTime.rectTransform.rotation=Quaternion.Euler(0,0,Random.Range(-5,5));;
+				txtTime.rectTransform.rotation=Quaternion.Euler(0,0,Random.Range(-5,5));
 			}
 
 			// On timeout the timer is clamped to 0 and Next is disabled, so the fail panel offers
