@@ -95,7 +95,7 @@ public static class Host
 		player.GetComponent<GunHanddle>().ImgAim=canvas.transform.FindChild("Ui/Pnl_GamePlay/Img_Aim").gameObject;
 		GameManager gameManager=new GameObject("GameManager", typeof(GameManager)).GetComponent<GameManager>();
 		gameManager.Waves=new GameObject[20];
-		for(int i=0;i<20;i++)
+		for(int i=0;i<gameManager.Waves.Length;i++)
 		{
 			gameManager.Waves[i]=new GameObject("Wave ("+(i+1)+")"){activeSelf=false};
 			for(int e=0;e<2-i%2;e++)
